@@ -41,5 +41,7 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
 		// the top-right cell.
 		float offsetY = (1.0f - size.y) - (vIndex + rowNumber) * size.y;
 		var offset = new Vector2(offsetX,offsetY);
+		GetComponent<Renderer>().material.mainTextureScale = size;
+		GetComponent<Renderer>().material.mainTextureOffset = offset;
 	}
 }
