@@ -24,8 +24,6 @@ namespace UnityEngine {
 
 		// A missing or destroyed object tests false, as in if(!target).
 		public static implicit operator bool(Object obj) => (object)obj != null && obj.alive;
-
-		public override string ToString() => name;
 	}
 
 	public class GameObject : Object {

@@ -24,7 +24,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, W, A, S, D }
+	public enum KeyCode { Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, W, A, S, D }
 
 	public static class Input {
 		static readonly Dictionary<string, KeyCode> names = new Dictionary<string, KeyCode> {
