@@ -27,7 +27,7 @@ namespace GoogleMobileAds.Api {
 		protected string adUnitId;
 		bool loaded;
 
-		public void LoadAd(AdRequest request) {
+		public virtual void LoadAd(AdRequest request) {
 			loaded = !AdRequest.noFill;
 		}
 
@@ -68,7 +68,7 @@ namespace GoogleMobileAds.Api {
 			this.position = position;
 		}
 
-		public new void LoadAd(AdRequest request) {
+		public override void LoadAd(AdRequest request) {
 			base.LoadAd(request);
 			onScreen = IsLoaded() ? this : onScreen;
 		}
