@@ -79,7 +79,7 @@ public static class Scenes {
 			if (words[i] == "booster" && car) {
 				car.GetComponent<GUIDEdrive>().OnTriggerEnter(triggers["booster"]);
 			}
-			if (words[i].StartsWith("goal") && car) {
+			if ((words[i] == "goal1" || words[i] == "goal2") && car) {
 				GameObject.Find("ball").GetComponent<ballScore>().OnTriggerEnter(triggers[words[i]]);
 			}
 			if (words[i] == "click" && i + 1 < words.Length) {
