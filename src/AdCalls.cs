@@ -132,9 +132,13 @@ public class AdCalls : MonoBehaviour {
         if (PlayerPrefs.GetInt("ShowAds") == 1)
         {
 
-            // Falls back to a Unity Ads video when the AdMob interstitial has not loaded yet.
-            if (!showAdmob())
+            // Falls back to a Unity Ads video, once one is ready, when the AdMob interstitial has not
+            // loaded yet.
+            if (!showAdmob() && Advertisement.isReady())
+            {
                 Advertisement.Show();
+                PlayerPrefs.SetInt("ShowAds", 0);
+            }
 
         }
     }

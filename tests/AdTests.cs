@@ -46,7 +46,7 @@ public class AdTests {
 	}
 
 	[Fact]
-	public void OnlyTheThirdLaunchShowsAnAdAndUnityAdsStandsInWhenNoneFilled() {
+	public void OnlyTheThirdLaunchShowsAnAdAndUnityAdsStandsInOnceWhenNoneFilled() {
 		Game.Begin("menu");
 		PlayerLoop.Begin("menu");
 		Game.Frames(2);
@@ -54,7 +54,7 @@ public class AdTests {
 		Assert.Equal(0, Advertisement.shown);
 		AdRequest.noFill = true;
 		PlayerLoop.Begin("menu");
-		Game.Frames(1);
+		Game.Frames(3);
 		Assert.Empty(LoadableAd.shown);
 		Assert.Equal(1, Advertisement.shown);
 	}
