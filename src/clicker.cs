@@ -14,13 +14,14 @@ public class clicker : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		coins = PlayerPrefs.GetInt("coins");
-		daLevel = PlayerPrefs.GetString("selectedLevel");
+		daLevel = PlayerPrefs.GetString("selectedLevel", "verseBots");
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// Reread each frame so startLevel uses the latest selectedLevel from PlayerPrefs.
-		daLevel = PlayerPrefs.GetString("selectedLevel");
+		// Reread each frame so startLevel uses the latest selectedLevel from PlayerPrefs; until a car
+		// is chosen it is verseBots, the level that startSingle opens.
+		daLevel = PlayerPrefs.GetString("selectedLevel", "verseBots");
 	}
 	void OnGUI(){
 		// The coin count and message are drawn on every scene except menu.

@@ -11,6 +11,10 @@ public class MenuTests {
 			Game.Click(method);
 			Assert.Equal(level, Application.loadedLevelName);
 		}
+		// Before a car is chosen, start opens the single-player level.
+		Game.Begin("garage");
+		Game.Click("startLevel");
+		Assert.Equal("verseBots", Application.loadedLevelName);
 		Game.Begin("garage");
 		PlayerPrefs.SetString("selectedLevel", "verseBots3");
 		Game.Click("startLevel");

@@ -71,7 +71,7 @@ namespace UnityEngine {
 		}
 
 		public static int GetInt(string key) => int.TryParse(GetString(key), out int value) ? value : 0;
-		public static string GetString(string key) => prefs.TryGetValue(key, out string value) ? value : "";
+		public static string GetString(string key, string defaultValue = "") => prefs.TryGetValue(key, out string value) ? value : defaultValue;
 
 		public static void SetInt(string key, int value) {
 			prefs[key] = value.ToString();
