@@ -93,12 +93,12 @@ public class GUIDEdrive : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sets an absolute 30 degree yaw, dropping any pitch and roll, so the car lands upright.
+	/// Keeps the car's yaw, dropping any pitch and roll, so the car lands upright.
 	/// </summary>
 	public void flipOver ()
 	{
 		
-		transform.rotation = Quaternion.AngleAxis(30f,Vector3.up);
+		transform.rotation = Quaternion.AngleAxis(transform.eulerAngles.y,Vector3.up);
 
 	}
 
@@ -109,7 +109,8 @@ public class GUIDEdrive : MonoBehaviour
 		// "starter" is read every frame from PlayerPrefs; Start resets it to 0.
 		starter = PlayerPrefs.GetInt ("starter");
 
-		if (Input.GetKeyDown("space"))
+		// Space is also the thrust key, so this only acts before the game has started.
+		if (Input.GetKeyDown("space") && !canStart)
 		{
 			flipOver();
 			if (starter == 1) {

@@ -5,11 +5,11 @@ public class DriveTests {
 	const float MetresAFrameAtOneMph = 0.44704f / 60;
 
 	[Fact]
-	public void HoldingSpaceFlipsTheCarUprightAndDrivesItForwardAtUpTo33Mph() {
+	public void HoldingSpaceDrivesTheCarStraightAheadAtUpTo33Mph() {
 		Game.Begin("training");
 		Game.Frames(60, "space");
 		Transform car = Game.Car.transform;
-		Assert.Equal(30f, car.eulerAngles.y, 3);
+		Assert.Equal(0f, car.eulerAngles.y, 3);
 		Assert.Equal(200f, Game.Car.thrust);
 		// The driver moves with the thrust set the frame before, so 59 frames at the top speed.
 		Assert.Equal(car.forward.x * 59 * 33 * MetresAFrameAtOneMph, car.position.x, 3);
@@ -23,8 +23,12 @@ public class DriveTests {
 		Transform car = Game.Car.transform;
 		Assert.Equal(-29 * MetresAFrameAtOneMph, car.position.z, 4);
 		Game.Frames(30, "space", "right");
+		Game.Frames(2);
 		float heading = car.eulerAngles.y;
 		Assert.True(heading > 40);
+		// Pressing Space again while driving keeps the heading.
+		Game.Frames(1, "space");
+		Assert.Equal(heading, car.eulerAngles.y, 3);
 		Game.Frames(10, "space", "left");
 		Assert.True(car.eulerAngles.y < heading - 10);
 	}
@@ -96,17 +100,20 @@ public class DriveTests {
 	}
 
 	[Fact]
-	public void SpaceKeyDownLetsTheCarStartOnlyWhenStarterIsOne() {
+	public void SpaceBeforeTheStartStartsTheGameOnlyWhenStarterIsOneAndNeverStopsAStartedGame() {
 		Game.Begin("verseBots");
 		Game.Frames(1);
 		PlayerPrefs.SetInt("starter", 1);
 		Game.Frames(1, "space");
 		Assert.True(Game.Car.canStart);
-		PlayerPrefs.SetInt("starter", 0);
-		Game.Frames(1);
+		Game.Begin("verseBots");
 		Game.Frames(1, "space");
 		Assert.False(Game.Car.canStart);
 		Assert.Equal(0f, Game.Car.thrust);
+		Game.Frames(190);
+		Game.Frames(10, "space");
+		Assert.True(Game.Car.canStart);
+		Assert.True(Game.Car.transform.position.z > 0);
 	}
 
 	[Fact]
