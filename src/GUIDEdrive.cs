@@ -15,7 +15,7 @@ public class GUIDEdrive : MonoBehaviour
 	public Vector3 startPos;
 	public GameObject[] playersJoined;
 	public int pJoined;
-	private GOdrive vechileGUIDE;
+	private GOdrive vehicleGUIDE;
 
 	public int boost;
 
@@ -59,7 +59,7 @@ public class GUIDEdrive : MonoBehaviour
 		startPos = transform.position;
 		startRot = transform.rotation;
 		reSpawner = false;
-           vechileGUIDE = GetComponent<GOdrive>();
+           vehicleGUIDE = GetComponent<GOdrive>();
 	}
 
 	public void startGame()
@@ -154,7 +154,7 @@ public class GUIDEdrive : MonoBehaviour
 
 
 		if (boost < 1) {
-		vechileGUIDE.topSpeedMPH = 33f;
+		vehicleGUIDE.topSpeedMPH = 33f;
 
 			// Throws if the car has no child named "boostEffect"; the same lookup is repeated
 			// below.
@@ -163,7 +163,7 @@ public class GUIDEdrive : MonoBehaviour
 				}
 
 		if (newBoost < 1) {
-			vechileGUIDE.topSpeedMPH = 33f;
+			vehicleGUIDE.topSpeedMPH = 33f;
 
 			GameObject trailEffect = transform.FindChild("boostEffect").gameObject;
 			trailEffect.gameObject.SetActive (false);
@@ -259,7 +259,7 @@ public class GUIDEdrive : MonoBehaviour
 		if (davertAxes > 0.9 && boost > 0) {
 			GameObject trailEffect = transform.FindChild("boostEffect").gameObject;
 			trailEffect.gameObject.SetActive (true);
-			vechileGUIDE.topSpeedMPH = 49f;
+			vehicleGUIDE.topSpeedMPH = 49f;
 			
 			// Random.Range with int bounds excludes the maximum, so this always subtracts exactly
 			// 1.
@@ -270,7 +270,7 @@ public class GUIDEdrive : MonoBehaviour
 
 		if (davertAxes < -0.99) 
 		{
-			vechileGUIDE.Thrust = davertAxes;
+			vehicleGUIDE.Thrust = davertAxes;
 
 
 		}
