@@ -117,7 +117,7 @@ public class ballScore : MonoBehaviour {
 		redd.SetActive (false);
 		bluee.SetActive (false);
 
-		rb.velocity = new Vector3 (0, 0, 0);
+		rb.velocity = Vector3.zero;
 
 
 		PlayerPrefs.SetInt ("startPos", 1);

@@ -7,6 +7,6 @@ public class boosterSpot : MonoBehaviour {
 	/// </summary>
 	void OnDrawGizmos() {
 		Gizmos.color = new Color(1, 2, 2, 0.5F);
-		Gizmos.DrawCube(transform.position, new Vector3(1, 1, 1));
+		Gizmos.DrawCube(transform.position, Vector3.one);
 	}
 }

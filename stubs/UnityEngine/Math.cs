@@ -25,6 +25,8 @@ namespace UnityEngine {
 		internal Vector3(N.Vector3 v) : this(v.X, v.Y, v.Z) { }
 		internal N.Vector3 n => new N.Vector3(x, y, z);
 
+		public static Vector3 zero => new Vector3(0, 0, 0);
+		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
